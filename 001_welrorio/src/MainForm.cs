@@ -189,6 +189,7 @@ namespace welrorio
 			this.mnuApropos.Name = "mnuApropos";
 			this.mnuApropos.Size = new System.Drawing.Size(167, 22);
 			this.mnuApropos.Text = "à &Propos";
+			this.mnuApropos.Click += new System.EventHandler(this.mnuApropos_Click);
 			// 
 			// mnuAide
 			// 
@@ -532,6 +533,10 @@ namespace welrorio
 		void mnuAide_Click(object sender, EventArgs e)
 		{
 			Process.Start ("Doc/Aide.htm");
+		}
+		void mnuApropos_Click(object sender, EventArgs e)
+		{
+			MessageBox.Show(this.Text);
 		}
 		void mnuOptions_Click(object sender, EventArgs e)
 		{
