@@ -10,14 +10,6 @@ namespace welrorio
 	/// </summary>
 	public class Form1 : Form
 	{
-		protected override void Dispose(bool disposing)
-		{
-			if (disposing && components != null) {
-				components.Dispose();
-			}
-			base.Dispose(disposing);
-		}
-		private System.ComponentModel.IContainer components;
 		public GongSolutions.Shell.ShellView shellView;
 		public System.Windows.Forms.ToolStripStatusLabel repFixVar;
 		public System.Windows.Forms.ToolStripMenuItem mnuTemporaire;

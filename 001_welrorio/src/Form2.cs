@@ -10,14 +10,6 @@ namespace welrorio
 	/// </summary>
 	public class Form2 : Form
 	{
-		protected override void Dispose(bool disposing)
-		{
-			if (disposing && components != null) {
-				components.Dispose();
-			}
-			base.Dispose(disposing);
-		}
-		private System.ComponentModel.IContainer components;
 		private System.Windows.Forms.Label lblLangue;
 		private System.Windows.Forms.ComboBox cboLangue;
 		private System.Windows.Forms.CheckBox chkFiltre;
