@@ -32,6 +32,7 @@ public class WelrorioTests : IDisposable
 			main.Dispose();
 		}
 		Directory.Delete(dossier, true);
+		File.Delete(MainForm.ficLangue + "blanc");
 	}
 
 	// Writes Config.ini unless no line is given, then opens the main window.
@@ -71,7 +72,9 @@ public class WelrorioTests : IDisposable
 	public void StartRestoresEachSavedWindowThenTranslates()
 	{
 		string absent = Path.Combine(dossier, "absent");
-		Start("left=10", "top=20", "width=700", "height=500", "lng=en", "filtreDir=False",
+		// A blank line in the language file is passed over.
+		File.WriteAllLines(MainForm.ficLangue + "blanc", File.ReadAllLines(MainForm.ficLangue + "en").Concat(new[] { "" }));
+		Start("left=10", "top=20", "width=700", "height=500", "lng=blanc", "filtreDir=False",
 		      "dir=v=" + dossier + "=5=6=200=300=Details",
 		      "dir=f=" + sous + "=30=40=210=310=List",
 		      "dir=v=" + absent + "=50=60=220=320=Inconnu");
@@ -96,18 +99,29 @@ public class WelrorioTests : IDisposable
 	[Fact]
 	public void QuitterSavesKeptWindowsOnlyAndTheNextStartRestoresThem()
 	{
+		// A folder may hold '='; a window opened after Options and then kept is saved too.
+		string egal = Directory.CreateDirectory(Path.Combine(dossier, "a=b")).FullName;
 		string[] config = { "left=10", "top=20", "width=700", "height=500", "lng=fr", "filtreDir=True",
-		                    "dir=f=" + dossier + "=5=6=200=300=Details" };
+		                    "dir=f=" + egal + "=5=6=200=300=Details" };
 		Start(config);
+		Click(main, "mnuOptions");
 		Click(main, "mnuNouvelle");
-		Assert.Equal(2, main.MdiChildren.Length);
+		Click(main, "mnuNouvelle");
+		Form1 gardee = (Form1)main.MdiChildren.Last();
+		gardee.shellView.Navigate(sous);
+		Click(gardee, "mnuTemporaire");
+		Assert.Equal(4, main.MdiChildren.Length);
 		Click(main, "mnuQuitter");
-		Assert.Equal(config, File.ReadAllLines(MainForm.ficConfig));
+		string[] lignes = File.ReadAllLines(MainForm.ficConfig);
+		Assert.Equal(config, lignes.Take(config.Length));
+		Assert.StartsWith("dir=v=" + sous + "=", lignes.Skip(config.Length).Single());
 		Start();
-		Form1 frm = (Form1)main.MdiChildren.Single();
-		Assert.Equal(dossier, frm.repFixVar.Text);
+		Assert.Equal(2, main.MdiChildren.Length);
+		Form1 frm = Fenetre(egal);
+		Assert.Equal(new[] { 5, 6, 200, 300 }, new[] { frm.Top, frm.Left, frm.Height, frm.Width });
 		Assert.True(frm.mnuFixe.Checked);
 		Assert.Equal(ShellViewStyle.Details, frm.shellView.View);
+		Assert.True(Fenetre(sous).mnuVariable.Checked);
 	}
 
 	[Fact]
@@ -205,6 +219,7 @@ public class WelrorioTests : IDisposable
 	[Fact]
 	public void ASecondCopyExitsAtOnce()
 	{
+		File.WriteAllLines(MainForm.ficConfig, new[] { "lng=fr" });
 		ProcessStartInfo psi = new ProcessStartInfo("mono", "welrorio.exe") { UseShellExecute = false };
 		Process premiere = Process.Start(psi);
 		System.Threading.Thread.Sleep(3000);

@@ -242,10 +242,10 @@ namespace welrorio
 				Form1 frm;
 				foreach(Form frmEnf in this.MdiChildren)
 				{
-					frm=(Form1)frmEnf;
-					// Windows marked temporary are left out of the settings file, so they are not
-					// restored at the next start.
-					if(!frm.mnuTemporaire.Checked)
+					frm=frmEnf as Form1;
+					// Windows marked temporary, and the Options window, are left out of the settings
+					// file, so they are not restored at the next start.
+					if(frm!=null && !frm.mnuTemporaire.Checked)
 					{
 						String temp="";
 						if(frm.mnuVariable.Checked)
@@ -258,8 +258,8 @@ namespace welrorio
 						}
 						// One line per kept window, fields in this order: dir, v or f, folder,
 						// top, left, height, width, view style. MainFormLoad reads them back by
-						// these positions, so both must change together. A folder holding '='
-						// would shift every later field.
+						// these positions, so both must change together. A folder may hold '=':
+						// MainFormLoad takes it as all between the v/f field and the last five.
 						sw.WriteLine("dir="+temp+"="+frm.repFixVar.Text+"="+frm.Top+"="+frm.Left+"="+frm.Height+"="+frm.Width+"="+frm.shellView.View.ToString());
 					}
 				}
@@ -307,6 +307,8 @@ namespace welrorio
 						filtreDir = (tab[1]!="False");
 						break;
 					case "dir":
+						// The folder may hold '=': it is all between the v/f field and the last five.
+						tab=new String[]{tab[0],tab[1],String.Join("=",tab,2,tab.Length-7),tab[tab.Length-5],tab[tab.Length-4],tab[tab.Length-3],tab[tab.Length-2],tab[tab.Length-1]};
 						Form1 frm=new Form1() as Form1;
 						frm.MdiParent=this;
 						// The child is shown before its size and position are set, so those values
@@ -387,8 +389,12 @@ namespace welrorio
 				string[] tab=txt.Split('=');
 				
 				// Keys are lower-cased to match the ToLower lookups in balayer and traduit; a
-				// repeated key keeps its last value. A line without '=' throws here.
-				dict[tab[0].ToLower()]=tab[1];
+				// repeated key keeps its last value. A line without '=', such as a blank line, is
+				// passed over.
+				if(tab.Length>1)
+				{
+					dict[tab[0].ToLower()]=tab[1];
+				}
 			}
 			sr.Close();
 			fs.Close();
@@ -416,10 +422,14 @@ namespace welrorio
 				{
 					try
 					{
+						// Sub-items are translated first, so an item with no entry of its own
+						// still has its sub-items translated; non-menu items such as separators
+						// only take their text.
+						if(tsmi.DropDown.Items[i] is ToolStripMenuItem)
+						{
+							balayer((ToolStripMenuItem)tsmi.DropDown.Items[i]);
+						}
 						tsmi.DropDown.Items[i].Text=dict[tsmi.DropDown.Items[i].Name.ToLower()];
-						// The cast fails for non-menu items such as separators; the catch skips
-						// them.
-						balayer((ToolStripMenuItem)tsmi.DropDown.Items[i]);
 					}
 					catch
 					{
