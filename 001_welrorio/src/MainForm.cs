@@ -422,14 +422,16 @@ namespace welrorio
 				{
 					try
 					{
-						// Sub-items are translated first, so an item with no entry of its own
-						// still has its sub-items translated; non-menu items such as separators
-						// only take their text.
+						// A menu item is translated by balayer, its sub-items too even when it has
+						// no entry of its own; non-menu items such as separators only take their text.
 						if(tsmi.DropDown.Items[i] is ToolStripMenuItem)
 						{
 							balayer((ToolStripMenuItem)tsmi.DropDown.Items[i]);
 						}
-						tsmi.DropDown.Items[i].Text=dict[tsmi.DropDown.Items[i].Name.ToLower()];
+						else
+						{
+							tsmi.DropDown.Items[i].Text=dict[tsmi.DropDown.Items[i].Name.ToLower()];
+						}
 					}
 					catch
 					{
