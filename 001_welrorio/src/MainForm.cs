@@ -271,7 +271,7 @@ namespace welrorio
 		}
 		void NouvelleToolStripMenuItemClick(object sender, EventArgs e)
 		{
-			Form1 frm=new Form1() as Form1;
+			Form1 frm=new Form1();
 			frm.MdiParent=this;
 			frm.Show();
 			frm.mnuTemporaire_Click(null,null);
@@ -309,7 +309,7 @@ namespace welrorio
 					case "dir":
 						// The folder may hold '=': it is all between the v/f field and the last five.
 						tab=new String[]{tab[0],tab[1],String.Join("=",tab,2,tab.Length-7),tab[tab.Length-5],tab[tab.Length-4],tab[tab.Length-3],tab[tab.Length-2],tab[tab.Length-1]};
-						Form1 frm=new Form1() as Form1;
+						Form1 frm=new Form1();
 						frm.MdiParent=this;
 						// The child is shown before its size and position are set, so those values
 						// are applied to a window that already exists.
@@ -553,7 +553,7 @@ namespace welrorio
 		void mnuOptions_Click(object sender, EventArgs e)
 		{
 			
-			Form2 frm=new Form2() as Form2;
+			Form2 frm=new Form2();
 			frm.MdiParent=this;
 			frm.Show();
 			
