@@ -403,11 +403,6 @@ namespace welrorio
 			foreach(Form frm in this.MdiChildren)
 			{
 				traduit(frm);
-				try
-				{
-					Form1 frm1 = (Form1)frm;
-				}
-				catch{}
 			}
 		}
 		/// <summary>
